@@ -225,7 +225,6 @@ namespace cprac
             if (comboFont.Text != "" && (int)numCellPerChar.Value > 0 && page>0 )
             {
                 StringFormat strf = new StringFormat();
-                strf.FormatFlags = StringFormatFlags.DirectionVertical;
                 strf.Alignment = StringAlignment.Center;
                 strf.LineAlignment = StringAlignment.Center;
 
