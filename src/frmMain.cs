@@ -171,7 +171,9 @@ namespace cprac
             lblPage.Text = "ページ ：" + trackPage.Value.ToString() + "/" + trackPage.Maximum.ToString();
             // The preview is drawn into backbuf here. The Paint handler only copies it to the
             // screen.
-            DrawCharMode(Graphics.FromImage(backbuf), trackPage.Value);
+            Graphics g = Graphics.FromImage(backbuf);
+            DrawCharMode(g, trackPage.Value);
+            g.Dispose();
             picPreview.Invalidate();
         }
 
@@ -220,6 +222,7 @@ namespace cprac
             {
                 g.DrawLine(objPen, flMarginX, flMarginY + flCellSize * y, PaperWidth - flMarginX, flMarginY + flCellSize * y);
             }
+            objPen.Dispose();
 
             //文字の描画
             if (comboFont.Text != "" && (int)numCellPerChar.Value > 0 && page>0 )
@@ -277,8 +280,11 @@ namespace cprac
                 objSTF.Alignment = StringAlignment.Center;
                 objSTF.LineAlignment = StringAlignment.Center;
 
+                Font objFont = new Font("MS ゴシック", 5.0f);
                 g.DrawString(page.ToString() + " / " + trackPage.Maximum.ToString(),
-                            new Font("MS ゴシック", 5.0f), Brushes.Black, PaperWidth / 2, PaperHeight - MarginSize - MarginBottom / 2, objSTF);
+                            objFont, Brushes.Black, PaperWidth / 2, PaperHeight - MarginSize - MarginBottom / 2, objSTF);
+                objFont.Dispose();
+                objSTF.Dispose();
             }
         }
 
@@ -288,31 +294,43 @@ namespace cprac
             // Cancel also returns an empty string, so either one aborts the save.
             if (prefix == "") return;
 
-            for (int page = 1; page <= trackPage.Maximum; page++)
+            try
             {
-                if (save_all || page==trackPage.Value)
+                for (int page = 1; page <= trackPage.Maximum; page++)
                 {
-                    this.Text = "保存中：" + page.ToString() + "ページ目";
-                    // This lets the title bar repaint between pages while the loop keeps the UI
-                    // thread busy.
-                    Application.DoEvents();
+                    if (save_all || page==trackPage.Value)
+                    {
+                        this.Text = "保存中：" + page.ToString() + "ページ目";
+                        // This lets the title bar repaint between pages while the loop keeps the UI
+                        // thread busy.
+                        Application.DoEvents();
 
-                    Bitmap bmp = new Bitmap(PNGWidth, PNGHeight);
-                    Graphics g = Graphics.FromImage(bmp);
-                    g.Clear(Color.White);
-                    DrawCharMode(g, page);
+                        Bitmap bmp = new Bitmap(PNGWidth, PNGHeight);
+                        Graphics g = Graphics.FromImage(bmp);
+                        try
+                        {
+                            g.Clear(Color.White);
+                            DrawCharMode(g, page);
 
-                    // The page number is padded to three digits, for example cprac001.png, so
-                    // files sort in page order.
-                    string filename=prefix + page.ToString("000") + ".png";
+                            // The page number is padded to three digits, for example cprac001.png, so
+                            // files sort in page order.
+                            string filename=prefix + page.ToString("000") + ".png";
 
-                    bmp.Save(filename, ImageFormat.Png);
-                    g.Dispose();
-                    bmp.Dispose();
+                            bmp.Save(filename, ImageFormat.Png);
+                        }
+                        finally
+                        {
+                            g.Dispose();
+                            bmp.Dispose();
+                        }
+                    }
                 }
+                MessageBox.Show("ファイルを作成しました。");
             }
-            MessageBox.Show("ファイルを作成しました。");
-            this.Text = BaseTitle;
+            finally
+            {
+                this.Text = BaseTitle;
+            }
         }
 
         private void butSaveCur_Click(object sender, EventArgs e)
