@@ -208,7 +208,7 @@ namespace cprac
             //ミリでなくピクセルを用いる必要があり、都度計算が必要となる。
             //DrawStringを多く呼ぶ本処理で、都度計算するのが無駄なため、
             //PrintGraphicsのデバイスコンテキストのページ単位をミリにしている。
-            g.ScaleTransform(g.VisibleClipBounds.Width / (float)PaperWidth, g.VisibleClipBounds.Height / (float)PaperHeight);
+            g.ScaleTransform(g.VisibleClipBounds.Width / PaperWidth, g.VisibleClipBounds.Height / PaperHeight);
 
             //罫線
             Pen objPen = new Pen(Color.Black, 1.0f);
@@ -258,8 +258,8 @@ namespace cprac
                                 if (cell_no % (int)numCellPerChar.Value < (int)numCellTrans.Value)
                                 {
                                     g.DrawString(txtTarget.Text.Substring(cell_no / (int)numCellPerChar.Value, 1), fnt, Brushes.Gray,
-                                        flMarginX + flCellSize * (nCol - 1 - x + 0.5f + (float)((hscLeft.Value - 1000) / 1000f)),
-                                        flMarginY + flCellSize * (y + 0.5f + (float)((hscTop.Value - 1000) / 1000f)), strf);
+                                        flMarginX + flCellSize * (nCol - 1 - x + 0.5f + (hscLeft.Value - 1000) / 1000f),
+                                        flMarginY + flCellSize * (y + 0.5f + (hscTop.Value - 1000) / 1000f), strf);
                                 }
 
                                 //補助線の描画
