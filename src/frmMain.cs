@@ -288,7 +288,7 @@ namespace cprac
             }
         }
 
-        private void SaveBMP(bool save_all)
+        private void SavePNG(bool save_all)
         {
             string prefix= Microsoft.VisualBasic.Interaction.InputBox("ファイル名のプリフィックスを入力してください", "画像として保存", "cprac", -1, -1);
             // Cancel also returns an empty string, so either one aborts the save.
@@ -335,12 +335,12 @@ namespace cprac
 
         private void butSaveCur_Click(object sender, EventArgs e)
         {
-            SaveBMP(false);
+            SavePNG(false);
         }
 
         private void butSaveAll_Click(object sender, EventArgs e)
         {
-            SaveBMP(true);
+            SavePNG(true);
         }
 
         private void butPrint_Click(object sender, EventArgs e)
