@@ -14,8 +14,9 @@ using Xunit;
 namespace cprac.Tests
 {
     /// <summary>
-    /// One test a job of shared/JOBS.md, each driving a shown frmMain as a user does. Pages are
-    /// read back as pixels: grey for the characters to trace, black for the grid and guide lines.
+    /// One test for each thing the program does, each driving a shown frmMain as a user does.
+    /// Pages are read back as pixels: grey for the characters to trace, black for the grid and
+    /// guide lines.
     /// </summary>
     public class frmMainTests : IDisposable
     {
